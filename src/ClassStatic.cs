@@ -34,12 +34,12 @@ namespace SeltaBex
         //是否是数字
         public static bool IsNumeric(string value)
         {
-            return Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$");
+            return Regex.IsMatch(value, @"^[+-]?(?=[.]?\d)\d*[.]?\d*$");
         }
         //是否是整数
         public static bool IsInt(string value)
         {
-            return Regex.IsMatch(value, @"^[+-]?\d*$");
+            return Regex.IsMatch(value, @"^[+-]?\d+$");
         }
 
         [DllImport("wininet")]
@@ -71,7 +71,7 @@ namespace SeltaBex
             string[] tmppah = fullName.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
             if (tmppah.Length >= 2)//qbj.png
             {
-                return tmppah[tmppah.Length-2];//qbj
+                return fullName.Substring(0, fullName.LastIndexOf('.'));//qbj
             }
             else
             {
@@ -103,7 +103,7 @@ namespace SeltaBex
         //获取图片文件数据
         public static Byte[] GetPictureData(string imagepath)
         {
-            FileStream fs = new FileStream(@imagepath, FileMode.Open);
+            FileStream fs = new FileStream(@imagepath, FileMode.Open, FileAccess.Read);
 
             byte[] byData = new byte[fs.Length];
 
@@ -151,9 +151,9 @@ namespace SeltaBex
         //获取网页
         public static string GetUrlData(string url)
         {
+            HttpWebResponse response = null;
             try
             {                              
-                HttpWebResponse response = null;
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
                 response = (HttpWebResponse)webRequest.GetResponse();
                 //输出
@@ -164,10 +164,12 @@ namespace SeltaBex
                 byte[] buffer = new byte[10245];
                 string tmpString = null;
                 System.Text.UTF8Encoding encode = new System.Text.UTF8Encoding(false);
+                System.Text.Decoder decoder = encode.GetDecoder();
+                char[] chars = new char[encode.GetMaxCharCount(buffer.Length)];
                 do
                 {
                     count = responseStream.Read(buffer, 0, buffer.Length);
-                    tmpString += encode.GetString(buffer, 0, count);
+                    tmpString += new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0, count == 0));
                 }
                 while (count > 0);
                 response.Close();
@@ -175,6 +177,7 @@ namespace SeltaBex
             }
             catch(Exception ex)
             {
+                if (response != null) response.Close();
                 return string.Empty;
             }
         }
@@ -254,7 +257,7 @@ namespace SeltaBex
                               "TSC","绘多彩","彩帝",
 
                               "PRINT－RITE","天威",
-                              "金典","G&amp;G","格之格","莱盛",
+                              "金典","G&G","格之格","莱盛",
                               "Argox","立象科技",
                               "WonderTec",
                               "POLYTONER","宝利通",

@@ -26,6 +26,11 @@ namespace SeltaBex.Tests
             Assert.True(ClassStatic.IsInt("-42"));
             Assert.False(ClassStatic.IsNumeric("abc"));
             Assert.False(ClassStatic.IsInt("4a"));
+            foreach (string notANumber in new[] { "", "+", "-", ".", "-." })
+            {
+                Assert.False(ClassStatic.IsNumeric(notANumber));
+                Assert.False(ClassStatic.IsInt(notANumber));
+            }
         }
 
         [Fact]
@@ -45,7 +50,11 @@ namespace SeltaBex.Tests
             string path = Path.GetTempFileName();
             byte[] bytes = { 0x89, 0x50, 0x4E, 0x47, 0, 255, 7 };
             File.WriteAllBytes(path, bytes);
-            try { Assert.Equal(bytes, ClassStatic.GetPictureData(path)); }
+            try
+            {
+                Assert.Equal(bytes, ClassStatic.GetPictureData(path));
+                using (File.OpenRead(path)) Assert.Equal(bytes, ClassStatic.GetPictureData(path));
+            }
             finally { File.Delete(path); }
         }
 
@@ -85,6 +94,7 @@ namespace SeltaBex.Tests
             Assert.True(ClassStatic.ValidPrinter("hp laserjet 1020"));
             Assert.True(ClassStatic.ValidPrinter("HP LASERJET 1020"));
             Assert.False(ClassStatic.ValidPrinter("Nameless Device 9"));
+            Assert.True(ClassStatic.ValidPrinter("G&G Printer"));
         }
 
         static int FreePort()
