@@ -53,7 +53,6 @@ namespace SeltaBex
         //获取文件名文通
         public static string GetFilenameByPath(string fullPath, string separate)
         {
-            string filename = string.Empty;
             string[] tmppah = fullPath.Split(new string[] { separate }, StringSplitOptions.RemoveEmptyEntries);
             if (tmppah.Length != 0)
             {
@@ -67,7 +66,6 @@ namespace SeltaBex
         //获取文件一扩展名名字
         public static string GetFilenameFullname(string fullName)
         {
-            string filename = string.Empty;
             string[] tmppah = fullName.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
             if (tmppah.Length >= 2)//qbj.png
             {
@@ -82,7 +80,6 @@ namespace SeltaBex
         //获取文件路经 去掉文件名
         public static string GetLastDirectory(string fullPath, string separate)
         {
-            string filename = string.Empty;
             string[] tmppah = fullPath.Split(new string[] { separate }, StringSplitOptions.RemoveEmptyEntries);
             if (tmppah.Length != 0)
             {
@@ -103,7 +100,7 @@ namespace SeltaBex
         //获取图片文件数据
         public static Byte[] GetPictureData(string imagepath)
         {
-            FileStream fs = new FileStream(@imagepath, FileMode.Open, FileAccess.Read);
+            FileStream fs = new FileStream(imagepath, FileMode.Open, FileAccess.Read);
 
             byte[] byData = new byte[fs.Length];
 
@@ -130,7 +127,7 @@ namespace SeltaBex
                 
                 return "";
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 return "";                
             }
@@ -141,8 +138,7 @@ namespace SeltaBex
             string connTempIP = "";
             try
             {
-                string strTemp = ClassStatic.GetUrlData("http://www.score-service.example/ip.php?key=" + ClassStatic.KEY);
-                connTempIP = strTemp;
+                connTempIP = ClassStatic.GetUrlData("http://www.score-service.example/ip.php?key=" + ClassStatic.KEY);
             }
             catch { }
             
@@ -157,9 +153,7 @@ namespace SeltaBex
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
                 response = (HttpWebResponse)webRequest.GetResponse();
                 //输出
-                long contentLength = (long)response.ContentLength;
-                Stream responseStream = null;
-                responseStream = response.GetResponseStream();
+                Stream responseStream = response.GetResponseStream();
                 int count = 0;
                 byte[] buffer = new byte[10245];
                 string tmpString = null;
@@ -175,7 +169,7 @@ namespace SeltaBex
                 response.Close();
                 return tmpString;
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 if (response != null) response.Close();
                 return string.Empty;
