@@ -53,10 +53,10 @@ namespace SeltaBex
         //获取文件名文通
         public static string GetFilenameByPath(string fullPath, string separate)
         {
-            string[] tmppah = fullPath.Split(new string[] { separate }, StringSplitOptions.RemoveEmptyEntries);
-            if (tmppah.Length != 0)
+            string[] parts = fullPath.Split(new string[] { separate }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != 0)
             {
-                return tmppah[tmppah.Length - 1];                
+                return parts[parts.Length - 1];                
             }
             else
             {
@@ -66,8 +66,8 @@ namespace SeltaBex
         //获取文件一扩展名名字
         public static string GetFilenameFullname(string fullName)
         {
-            string[] tmppah = fullName.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-            if (tmppah.Length >= 2)//qbj.png
+            string[] parts = fullName.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length >= 2)//qbj.png
             {
                 return fullName.Substring(0, fullName.LastIndexOf('.'));//qbj
             }
@@ -80,13 +80,13 @@ namespace SeltaBex
         //获取文件路经 去掉文件名
         public static string GetLastDirectory(string fullPath, string separate)
         {
-            string[] tmppah = fullPath.Split(new string[] { separate }, StringSplitOptions.RemoveEmptyEntries);
-            if (tmppah.Length != 0)
+            string[] parts = fullPath.Split(new string[] { separate }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != 0)
             {
                 string tmpDataPath = string.Empty;
-                for (int i = 0; i < tmppah.Length - 1; i++)
+                for (int i = 0; i < parts.Length - 1; i++)
                 {
-                    tmpDataPath += tmppah[i] + @"\";
+                    tmpDataPath += parts[i] + @"\";
                 }
                 return tmpDataPath;
             }
@@ -116,12 +116,12 @@ namespace SeltaBex
             try
             {
                 string hostName = Dns.GetHostName();     
-                IPHostEntry ip = Dns.GetHostEntry(hostName);
-                for (int i = 0; i < ip.AddressList.Length; i++)
+                IPHostEntry hostEntry = Dns.GetHostEntry(hostName);
+                for (int i = 0; i < hostEntry.AddressList.Length; i++)
                 {
-                    if (ip.AddressList[i].AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                    if (hostEntry.AddressList[i].AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
                     {
-                        return ip.AddressList[i].ToString();
+                        return hostEntry.AddressList[i].ToString();
                     }
                 }
                 
@@ -178,17 +178,17 @@ namespace SeltaBex
         //验证打印机名
         public static bool ValidPrinter(string driverName)
         {
-            bool flag = false;
+            bool found = false;
             driverName = driverName.ToLower();
             for (int i = 0; i < PrinterMain.Length; i++)
             {
                 if (driverName.IndexOf(PrinterMain[i].ToLower()) >= 0)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            return flag;
+            return found;
         }
         /// <summary>
         /// 打印机品牌及驱动名称
